@@ -1,5 +1,6 @@
 using System;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Pellavex.UCropLib.Callback
 {
@@ -13,5 +14,66 @@ namespace Pellavex.UCropLib.Callback
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.pellavex.ucrop.callback']/interface[@name='BitmapCropCallback']/method[@name='onCropFailure' and count(parameter)=1 and parameter[1][@type='java.lang.Throwable']]"
 		[Register ("onCropFailure", "(Ljava/lang/Throwable;)V", "GetOnCropFailure_Ljava_lang_Throwable_Handler:Pellavex.UCropLib.Callback.IBitmapCropCallbackInvoker, uCropNative")]
 		void OnCropFailure (global::Java.Lang.Throwable newName);
+	}
+
+	[global::Android.Runtime.Register ("com/pellavex/ucrop/callback/BitmapCropCallback", DoNotGenerateAcw=true)]
+	internal class IBitmapCropCallbackInvoker : global::Java.Lang.Object, IBitmapCropCallback {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("com/pellavex/ucrop/callback/BitmapCropCallback", typeof (IBitmapCropCallbackInvoker));
+
+		public IBitmapCropCallbackInvoker (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer)
+		{
+		}
+
+		static Delegate cb_onBitmapCropped_Landroid_net_Uri_IIII;
+#pragma warning disable 0169
+		static Delegate GetOnBitmapCropped_Landroid_net_Uri_IIIIHandler ()
+		{
+			if (cb_onBitmapCropped_Landroid_net_Uri_IIII == null)
+				cb_onBitmapCropped_Landroid_net_Uri_IIII = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, int, int, int, int>) n_OnBitmapCropped_Landroid_net_Uri_IIII);
+			return cb_onBitmapCropped_Landroid_net_Uri_IIII;
+		}
+
+		static void n_OnBitmapCropped_Landroid_net_Uri_IIII (IntPtr jnienv, IntPtr native__this, IntPtr native_resultUri, int offsetX, int offsetY, int imageWidth, int imageHeight)
+		{
+			global::Pellavex.UCropLib.Callback.IBitmapCropCallback __this = global::Java.Lang.Object.GetObject<global::Pellavex.UCropLib.Callback.IBitmapCropCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Android.Net.Uri resultUri = global::Java.Lang.Object.GetObject<global::Android.Net.Uri> (native_resultUri, JniHandleOwnership.DoNotTransfer);
+			__this.OnBitmapCropped (resultUri, offsetX, offsetY, imageWidth, imageHeight);
+		}
+#pragma warning restore 0169
+
+		public unsafe void OnBitmapCropped (global::Android.Net.Uri resultUri, int offsetX, int offsetY, int imageWidth, int imageHeight)
+		{
+			JniArgumentValue* __args = stackalloc JniArgumentValue [5];
+			__args [0] = new JniArgumentValue ((resultUri == null) ? IntPtr.Zero : ((global::Java.Lang.Object) resultUri).Handle);
+			__args [1] = new JniArgumentValue (offsetX);
+			__args [2] = new JniArgumentValue (offsetY);
+			__args [3] = new JniArgumentValue (imageWidth);
+			__args [4] = new JniArgumentValue (imageHeight);
+			_members.InstanceMethods.InvokeAbstractVoidMethod ("onBitmapCropped.(Landroid/net/Uri;IIII)V", this, __args);
+		}
+
+		static Delegate cb_onCropFailure_Ljava_lang_Throwable_;
+#pragma warning disable 0169
+		static Delegate GetOnCropFailure_Ljava_lang_Throwable_Handler ()
+		{
+			if (cb_onCropFailure_Ljava_lang_Throwable_ == null)
+				cb_onCropFailure_Ljava_lang_Throwable_ = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr>) n_OnCropFailure_Ljava_lang_Throwable_);
+			return cb_onCropFailure_Ljava_lang_Throwable_;
+		}
+
+		static void n_OnCropFailure_Ljava_lang_Throwable_ (IntPtr jnienv, IntPtr native__this, IntPtr native_newName)
+		{
+			global::Pellavex.UCropLib.Callback.IBitmapCropCallback __this = global::Java.Lang.Object.GetObject<global::Pellavex.UCropLib.Callback.IBitmapCropCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Java.Lang.Throwable newName = global::Java.Lang.Object.GetObject<global::Java.Lang.Throwable> (native_newName, JniHandleOwnership.DoNotTransfer);
+			__this.OnCropFailure (newName);
+		}
+#pragma warning restore 0169
+
+		public unsafe void OnCropFailure (global::Java.Lang.Throwable newName)
+		{
+			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+			__args [0] = new JniArgumentValue ((newName == null) ? IntPtr.Zero : ((global::Java.Lang.Object) newName).Handle);
+			_members.InstanceMethods.InvokeAbstractVoidMethod ("onCropFailure.(Ljava/lang/Throwable;)V", this, __args);
+		}
 	}
 }

@@ -47,7 +47,7 @@ namespace Pellavex.UCropLib.Tasks
 
 		protected override global::Java.Lang.Object DoInBackground (params global::Java.Lang.Object[] @params)
 		{
-			return DoInBackground (global::System.Array.ConvertAll<global::Java.Lang.Object, global::Java.Lang.Void> (@params, (p) => (global::Java.Lang.Void) p)).Class;
+			return DoInBackground (global::System.Array.ConvertAll<global::Java.Lang.Object, global::Java.Lang.Void> (@params, (p) => (global::Java.Lang.Void) p));
 		}
 		static Delegate cb_onPostExecute_Ljava_lang_Throwable_;
 #pragma warning disable 0169

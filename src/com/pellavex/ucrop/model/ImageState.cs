@@ -1,0 +1,33 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Pellavex.UCropLib.Model
+{
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.pellavex.ucrop.model']/class[@name='ImageState']"
+	[global::Android.Runtime.Register ("com/pellavex/ucrop/model/ImageState", DoNotGenerateAcw=true)]
+	public class ImageState : global::Java.Lang.Object {
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/pellavex/ucrop/model/ImageState", typeof (ImageState));
+
+		protected ImageState (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.pellavex.ucrop.model']/class[@name='ImageState']/constructor[@name='ImageState' and count(parameter)=4 and parameter[1][@type='android.graphics.RectF'] and parameter[2][@type='android.graphics.RectF'] and parameter[3][@type='float'] and parameter[4][@type='float']]"
+		[Register (".ctor", "(Landroid/graphics/RectF;Landroid/graphics/RectF;FF)V", "")]
+		public unsafe ImageState (global::Android.Graphics.RectF cropRect, global::Android.Graphics.RectF currentImageRect, float currentScale, float currentAngle) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+
+			JniArgumentValue* __args = stackalloc JniArgumentValue [4];
+			__args [0] = new JniArgumentValue ((cropRect == null) ? IntPtr.Zero : ((global::Java.Lang.Object) cropRect).Handle);
+			__args [1] = new JniArgumentValue ((currentImageRect == null) ? IntPtr.Zero : ((global::Java.Lang.Object) currentImageRect).Handle);
+			__args [2] = new JniArgumentValue (currentScale);
+			__args [3] = new JniArgumentValue (currentAngle);
+			var __r = _members.InstanceMethods.StartCreateInstance ("(Landroid/graphics/RectF;Landroid/graphics/RectF;FF)V", this.GetType (), __args);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+			_members.InstanceMethods.FinishCreateInstance ("(Landroid/graphics/RectF;Landroid/graphics/RectF;FF)V", this, __args);
+		}
+	}
+}
