@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's Java.Lang and Android classes that the bindings use. These framework objects are
 // their own Java object and their own peer; a Bitmap holds a SkiaSharp bitmap.
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using Android.Runtime;
 using SkiaSharp;
@@ -32,7 +33,7 @@ namespace Java.Lang
 		protected void SetHandle (IntPtr value, JniHandleOwnership transfer)
 		{
 			Handle = value;
-			JNIEnv.SetPeer (value, this);
+			JNIEnv.peers [value] = this;
 		}
 
 		public static T GetObject<T> (IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
@@ -45,7 +46,7 @@ namespace Java.Lang
 		{
 			if (handle == IntPtr.Zero)
 				return null;
-			return JNIEnv.GetPeer (handle) as T ?? (T) Activator.CreateInstance (typeof (T), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new object [] { handle, transfer }, null);
+			return JNIEnv.peers.GetValueOrDefault (handle) as T ?? (T) Activator.CreateInstance (typeof (T), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new object [] { handle, transfer }, null);
 		}
 	}
 

@@ -1,10 +1,12 @@
 // Stand-in for Mono.Android's Android.Runtime and Java.Interop: no Java VM runs here, so the Java objects live in
-// one table of this process (a handle is an index into it, 0 is null) and the Java classes are those of this assembly.
+// one table of this process (a handle is a key into it, 0 is null) and the Java classes are those of this assembly.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Threading;
 using Android.Runtime;
 using Java.Interop;
 
@@ -40,38 +42,20 @@ namespace Android.Runtime
 	}
 
 	public static class JNIEnv {
-		static readonly Dictionary<IntPtr, object> objects = new Dictionary<IntPtr, object> ();
-		static readonly Dictionary<IntPtr, Java.Lang.Object> peers = new Dictionary<IntPtr, Java.Lang.Object> ();
+		static readonly ConcurrentDictionary<IntPtr, object> objects = new ConcurrentDictionary<IntPtr, object> ();
+		internal static readonly ConcurrentDictionary<IntPtr, Java.Lang.Object> peers = new ConcurrentDictionary<IntPtr, Java.Lang.Object> ();
 		static long last;
 
 		internal static IntPtr NewRef (object value)
 		{
 			if (value == null)
 				return IntPtr.Zero;
-			lock (objects) {
-				var handle = (IntPtr) (++last);
-				objects [handle] = value;
-				return handle;
-			}
+			var handle = (IntPtr) Interlocked.Increment (ref last);
+			objects [handle] = value;
+			return handle;
 		}
 
-		internal static object Deref (IntPtr handle)
-		{
-			lock (objects)
-				return objects.TryGetValue (handle, out var value) ? value : null;
-		}
-
-		internal static void SetPeer (IntPtr handle, Java.Lang.Object peer)
-		{
-			lock (objects)
-				peers [handle] = peer;
-		}
-
-		internal static Java.Lang.Object GetPeer (IntPtr handle)
-		{
-			lock (objects)
-				return peers.TryGetValue (handle, out var peer) ? peer : null;
-		}
+		internal static object Deref (IntPtr handle) => objects.GetValueOrDefault (handle);
 
 		// A handle passes as it is; a peer or framework object gives its own; any other Java object gets a new one.
 		internal static IntPtr ToHandle (object value) => value is IntPtr handle ? handle : value is Java.Lang.Object peer ? peer.Handle : NewRef (value);
@@ -84,11 +68,7 @@ namespace Android.Runtime
 		public static void CopyArray (IntPtr source, Array destination) => Array.Copy ((Array) Deref (source), destination, destination.Length);
 		public static IntPtr ToLocalJniHandle (Java.Lang.Object value) => value == null ? IntPtr.Zero : value.Handle;
 
-		public static void DeleteLocalRef (IntPtr handle)
-		{
-			lock (objects)
-				objects.Remove (handle);
-		}
+		public static void DeleteLocalRef (IntPtr handle) => objects.TryRemove (handle, out _);
 
 		public static IntPtr StartCreateInstance (string jniClassName, string signature) => NewRef (Create (jniClassName));
 
@@ -147,7 +127,7 @@ namespace Android.Runtime
 		// connector that the interface method's [Register] names. Object arguments may be given as handles.
 		public static void CallVoidMethod (IntPtr handle, string name, string signature, params object[] args)
 		{
-			var register = GetPeer (handle).GetType ().GetInterfaces ().SelectMany (i => i.GetMethods ())
+			var register = peers [handle].GetType ().GetInterfaces ().SelectMany (i => i.GetMethods ())
 				.Select (m => m.GetCustomAttribute<RegisterAttribute> ())
 				.First (r => r != null && r.Name == name && r.Signature == signature);
 			var connector = register.Connector.Split (':', 2);
@@ -173,19 +153,11 @@ namespace Java.Interop
 		public JniArgumentValue (bool value) : this () { z = value; }
 	}
 
-	public struct JniObjectReference {
-		public JniObjectReference (IntPtr handle) { Handle = handle; }
-		public IntPtr Handle { get; }
-	}
+	public readonly record struct JniObjectReference (IntPtr Handle);
 
-	public sealed class JniType {
-		internal JniType (IntPtr handle) { PeerReference = new JniObjectReference (handle); }
-		public JniObjectReference PeerReference { get; }
-	}
+	public sealed record JniType (JniObjectReference PeerReference);
 
 	public class JniPeerMembers {
-		JniType jniPeerType;
-
 		public JniPeerMembers (string jniPeerTypeName, Type managedPeerType)
 		{
 			JniPeerTypeName = jniPeerTypeName;
@@ -196,15 +168,11 @@ namespace Java.Interop
 
 		public string JniPeerTypeName { get; }
 		public Type ManagedPeerType { get; }
-		public JniType JniPeerType => jniPeerType ??= new JniType (JNIEnv.NewRef (JNIEnv.JavaClass (JniPeerTypeName)));
+		public JniType JniPeerType => new JniType (new JniObjectReference (JNIEnv.NewRef (JNIEnv.JavaClass (JniPeerTypeName))));
 		public JniInstanceMethods InstanceMethods { get; }
 		public JniStaticMethods StaticMethods { get; }
 
-		public sealed class JniInstanceMethods {
-			readonly JniPeerMembers members;
-
-			internal JniInstanceMethods (JniPeerMembers members) { this.members = members; }
-
+		public sealed class JniInstanceMethods (JniPeerMembers members) {
 			public unsafe JniObjectReference StartCreateInstance (string constructorSignature, Type declaringType, JniArgumentValue* parameters)
 			{
 				return new JniObjectReference (JNIEnv.NewRef (JNIEnv.Create (members.JniPeerTypeName, JNIEnv.Decode (constructorSignature, parameters))));
@@ -229,11 +197,7 @@ namespace Java.Interop
 			}
 		}
 
-		public sealed class JniStaticMethods {
-			readonly JniPeerMembers members;
-
-			internal JniStaticMethods (JniPeerMembers members) { this.members = members; }
-
+		public sealed class JniStaticMethods (JniPeerMembers members) {
 			public unsafe bool InvokeBooleanMethod (string encodedMember, JniArgumentValue* parameters)
 			{
 				return (bool) JNIEnv.Invoke (JNIEnv.JavaClass (members.JniPeerTypeName), null, encodedMember, parameters);

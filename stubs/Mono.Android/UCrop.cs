@@ -18,20 +18,8 @@ namespace com.pellavex.ucrop.model
 
 namespace com.pellavex.ucrop.task
 {
-	public class BitmapLoadTask {
-		readonly Android.Net.Uri inputUri, outputUri;
-		readonly int requiredWidth, requiredHeight;
-		readonly object loadCallback;
-
-		public BitmapLoadTask (Android.Content.Context context, Android.Net.Uri inputUri, Android.Net.Uri outputUri, int requiredWidth, int requiredHeight, object loadCallback)
-		{
-			this.inputUri = inputUri;
-			this.outputUri = outputUri;
-			this.requiredWidth = requiredWidth;
-			this.requiredHeight = requiredHeight;
-			this.loadCallback = loadCallback;
-		}
-
+#pragma warning disable CS9113 // the context opens content Uris, which are not read here
+	public class BitmapLoadTask (Android.Content.Context context, Android.Net.Uri inputUri, Android.Net.Uri outputUri, int requiredWidth, int requiredHeight, object loadCallback) {
 		public BitmapWorkerResult doInBackground (object[] @params)
 		{
 			if (inputUri == null)
@@ -61,38 +49,15 @@ namespace com.pellavex.ucrop.task
 				JNIEnv.CallVoidMethod (JNIEnv.ToHandle (loadCallback), "onFailure", "(Ljava/lang/Exception;)V", result.bitmapWorkerException);
 		}
 
-		public class BitmapWorkerResult {
-			public readonly Bitmap bitmapResult;
-			public readonly ExifInfo exifInfo;
+		public record BitmapWorkerResult (Bitmap bitmapResult, ExifInfo exifInfo) {
+			public BitmapWorkerResult (Java.Lang.Exception bitmapWorkerException) : this (null, null) { this.bitmapWorkerException = bitmapWorkerException; }
+
 			public readonly Java.Lang.Exception bitmapWorkerException;
-
-			public BitmapWorkerResult (Bitmap bitmapResult, ExifInfo exifInfo)
-			{
-				this.bitmapResult = bitmapResult;
-				this.exifInfo = exifInfo;
-			}
-
-			public BitmapWorkerResult (Java.Lang.Exception bitmapWorkerException)
-			{
-				this.bitmapWorkerException = bitmapWorkerException;
-			}
 		}
 	}
 
-	public class BitmapCropTask {
-		readonly Bitmap viewBitmap;
-		readonly ImageState imageState;
-		readonly CropParameters cropParameters;
-		readonly object cropCallback;
+	public class BitmapCropTask (Bitmap viewBitmap, ImageState imageState, CropParameters cropParameters, object cropCallback) {
 		int cropOffsetX, cropOffsetY, croppedImageWidth, croppedImageHeight;
-
-		public BitmapCropTask (Bitmap viewBitmap, ImageState imageState, CropParameters cropParameters, object cropCallback)
-		{
-			this.viewBitmap = viewBitmap;
-			this.imageState = imageState;
-			this.cropParameters = cropParameters;
-			this.cropCallback = cropCallback;
-		}
 
 		public Java.Lang.Throwable doInBackground (object[] @params)
 		{

@@ -25,7 +25,6 @@ namespace Pellavex.UCropLib.Callback
 		}
 
 		static Delegate cb_onBitmapCropped_Landroid_net_Uri_IIII;
-#pragma warning disable 0169
 		static Delegate GetOnBitmapCropped_Landroid_net_Uri_IIIIHandler ()
 		{
 			if (cb_onBitmapCropped_Landroid_net_Uri_IIII == null)
@@ -39,7 +38,6 @@ namespace Pellavex.UCropLib.Callback
 			global::Android.Net.Uri resultUri = global::Java.Lang.Object.GetObject<global::Android.Net.Uri> (native_resultUri, JniHandleOwnership.DoNotTransfer);
 			__this.OnBitmapCropped (resultUri, offsetX, offsetY, imageWidth, imageHeight);
 		}
-#pragma warning restore 0169
 
 		public unsafe void OnBitmapCropped (global::Android.Net.Uri resultUri, int offsetX, int offsetY, int imageWidth, int imageHeight)
 		{
@@ -53,7 +51,6 @@ namespace Pellavex.UCropLib.Callback
 		}
 
 		static Delegate cb_onCropFailure_Ljava_lang_Throwable_;
-#pragma warning disable 0169
 		static Delegate GetOnCropFailure_Ljava_lang_Throwable_Handler ()
 		{
 			if (cb_onCropFailure_Ljava_lang_Throwable_ == null)
@@ -67,7 +64,6 @@ namespace Pellavex.UCropLib.Callback
 			global::Java.Lang.Throwable newName = global::Java.Lang.Object.GetObject<global::Java.Lang.Throwable> (native_newName, JniHandleOwnership.DoNotTransfer);
 			__this.OnCropFailure (newName);
 		}
-#pragma warning restore 0169
 
 		public unsafe void OnCropFailure (global::Java.Lang.Throwable newName)
 		{

@@ -25,7 +25,6 @@ namespace Pellavex.UCropLib.Callback
 		}
 
 		static Delegate cb_onBitmapLoaded_Landroid_graphics_Bitmap_Lcom_pellavex_ucrop_model_ExifInfo_Ljava_lang_String_Ljava_lang_String_;
-#pragma warning disable 0169
 		static Delegate GetOnBitmapLoaded_Landroid_graphics_Bitmap_Lcom_pellavex_ucrop_model_ExifInfo_Ljava_lang_String_Ljava_lang_String_Handler ()
 		{
 			if (cb_onBitmapLoaded_Landroid_graphics_Bitmap_Lcom_pellavex_ucrop_model_ExifInfo_Ljava_lang_String_Ljava_lang_String_ == null)
@@ -42,7 +41,6 @@ namespace Pellavex.UCropLib.Callback
 			string imageOutputPath = JNIEnv.GetString (native_imageOutputPath, JniHandleOwnership.DoNotTransfer);
 			__this.OnBitmapLoaded (bitmap, exifInfo, imageInputPath, imageOutputPath);
 		}
-#pragma warning restore 0169
 
 		public unsafe void OnBitmapLoaded (global::Android.Graphics.Bitmap bitmap, global::Pellavex.UCropLib.Model.ExifInfo exifInfo, string imageInputPath, string imageOutputPath)
 		{
@@ -62,7 +60,6 @@ namespace Pellavex.UCropLib.Callback
 		}
 
 		static Delegate cb_onFailure_Ljava_lang_Exception_;
-#pragma warning disable 0169
 		static Delegate GetOnFailure_Ljava_lang_Exception_Handler ()
 		{
 			if (cb_onFailure_Ljava_lang_Exception_ == null)
@@ -76,7 +73,6 @@ namespace Pellavex.UCropLib.Callback
 			global::Java.Lang.Exception bitmapWorkerException = global::Java.Lang.Object.GetObject<global::Java.Lang.Exception> (native_bitmapWorkerException, JniHandleOwnership.DoNotTransfer);
 			__this.OnFailure (bitmapWorkerException);
 		}
-#pragma warning restore 0169
 
 		public unsafe void OnFailure (global::Java.Lang.Exception bitmapWorkerException)
 		{

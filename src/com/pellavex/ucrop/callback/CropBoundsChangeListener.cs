@@ -21,7 +21,6 @@ namespace Pellavex.UCropLib.Callback
 		}
 
 		static Delegate cb_onCropAspectRatioChanged_F;
-#pragma warning disable 0169
 		static Delegate GetOnCropAspectRatioChanged_FHandler ()
 		{
 			if (cb_onCropAspectRatioChanged_F == null)
@@ -34,7 +33,6 @@ namespace Pellavex.UCropLib.Callback
 			global::Pellavex.UCropLib.Callback.ICropBoundsChangeListener __this = global::Java.Lang.Object.GetObject<global::Pellavex.UCropLib.Callback.ICropBoundsChangeListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.OnCropAspectRatioChanged (cropRatio);
 		}
-#pragma warning restore 0169
 
 		public unsafe void OnCropAspectRatioChanged (float cropRatio)
 		{

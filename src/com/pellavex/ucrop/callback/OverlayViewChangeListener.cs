@@ -21,7 +21,6 @@ namespace Pellavex.UCropLib.Callback
 		}
 
 		static Delegate cb_onCropRectUpdated_Landroid_graphics_RectF_;
-#pragma warning disable 0169
 		static Delegate GetOnCropRectUpdated_Landroid_graphics_RectF_Handler ()
 		{
 			if (cb_onCropRectUpdated_Landroid_graphics_RectF_ == null)
@@ -35,7 +34,6 @@ namespace Pellavex.UCropLib.Callback
 			global::Android.Graphics.RectF cropRect = global::Java.Lang.Object.GetObject<global::Android.Graphics.RectF> (native_cropRect, JniHandleOwnership.DoNotTransfer);
 			__this.OnCropRectUpdated (cropRect);
 		}
-#pragma warning restore 0169
 
 		public unsafe void OnCropRectUpdated (global::Android.Graphics.RectF cropRect)
 		{

@@ -4,7 +4,6 @@ using Java.Interop;
 
 namespace Pellavex.UCropLib.Model
 {
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.pellavex.ucrop.model']/class[@name='CropParameters']"
 	[global::Android.Runtime.Register ("com/pellavex/ucrop/model/CropParameters", DoNotGenerateAcw=true)]
 	public class CropParameters : global::Java.Lang.Object {
 		internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/pellavex/ucrop/model/CropParameters", typeof (CropParameters));
@@ -13,7 +12,6 @@ namespace Pellavex.UCropLib.Model
 		{
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.pellavex.ucrop.model']/class[@name='CropParameters']/constructor[@name='CropParameters' and count(parameter)=7 and parameter[1][@type='int'] and parameter[2][@type='int'] and parameter[3][@type='android.graphics.Bitmap.CompressFormat'] and parameter[4][@type='int'] and parameter[5][@type='java.lang.String'] and parameter[6][@type='java.lang.String'] and parameter[7][@type='com.pellavex.ucrop.model.ExifInfo']]"
 		[Register (".ctor", "(IILandroid/graphics/Bitmap$CompressFormat;ILjava/lang/String;Ljava/lang/String;Lcom/pellavex/ucrop/model/ExifInfo;)V", "")]
 		public unsafe CropParameters (int maxResultImageSizeX, int maxResultImageSizeY, global::Android.Graphics.Bitmap.CompressFormat compressFormat, int compressQuality, string imageInputPath, string imageOutputPath, global::Pellavex.UCropLib.Model.ExifInfo exifInfo) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{

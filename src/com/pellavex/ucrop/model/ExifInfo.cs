@@ -3,7 +3,6 @@ using Android.Runtime;
 
 namespace Pellavex.UCropLib.Model
 {
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.pellavex.ucrop.model']/class[@name='ExifInfo']"
 	[global::Android.Runtime.Register ("com/pellavex/ucrop/model/ExifInfo", DoNotGenerateAcw=true)]
 	public class ExifInfo : global::Java.Lang.Object {
 		protected ExifInfo (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)

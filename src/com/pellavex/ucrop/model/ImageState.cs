@@ -4,7 +4,6 @@ using Java.Interop;
 
 namespace Pellavex.UCropLib.Model
 {
-	// Metadata.xml XPath class reference: path="/api/package[@name='com.pellavex.ucrop.model']/class[@name='ImageState']"
 	[global::Android.Runtime.Register ("com/pellavex/ucrop/model/ImageState", DoNotGenerateAcw=true)]
 	public class ImageState : global::Java.Lang.Object {
 		internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/pellavex/ucrop/model/ImageState", typeof (ImageState));
@@ -13,7 +12,6 @@ namespace Pellavex.UCropLib.Model
 		{
 		}
 
-		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.pellavex.ucrop.model']/class[@name='ImageState']/constructor[@name='ImageState' and count(parameter)=4 and parameter[1][@type='android.graphics.RectF'] and parameter[2][@type='android.graphics.RectF'] and parameter[3][@type='float'] and parameter[4][@type='float']]"
 		[Register (".ctor", "(Landroid/graphics/RectF;Landroid/graphics/RectF;FF)V", "")]
 		public unsafe ImageState (global::Android.Graphics.RectF cropRect, global::Android.Graphics.RectF currentImageRect, float currentScale, float currentAngle) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{

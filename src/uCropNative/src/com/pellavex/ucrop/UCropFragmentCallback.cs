@@ -25,7 +25,6 @@ namespace Pellavex.UCropLib
 		}
 
 		static Delegate cb_loadingProgress_Z;
-#pragma warning disable 0169
 		static Delegate GetLoadingProgress_ZHandler ()
 		{
 			if (cb_loadingProgress_Z == null)
@@ -38,7 +37,6 @@ namespace Pellavex.UCropLib
 			global::Pellavex.UCropLib.IUCropFragmentCallback __this = global::Java.Lang.Object.GetObject<global::Pellavex.UCropLib.IUCropFragmentCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.LoadingProgress (showLoader);
 		}
-#pragma warning restore 0169
 
 		public unsafe void LoadingProgress (bool showLoader)
 		{
@@ -48,7 +46,6 @@ namespace Pellavex.UCropLib
 		}
 
 		static Delegate cb_onCropFinish_Lcom_pellavex_ucrop_UCropFragment_UCropResult_;
-#pragma warning disable 0169
 		static Delegate GetOnCropFinish_Lcom_pellavex_ucrop_UCropFragment_UCropResult_Handler ()
 		{
 			if (cb_onCropFinish_Lcom_pellavex_ucrop_UCropFragment_UCropResult_ == null)
@@ -62,7 +59,6 @@ namespace Pellavex.UCropLib
 			global::Pellavex.UCropLib.UCropFragment.UCropResult result = global::Java.Lang.Object.GetObject<global::Pellavex.UCropLib.UCropFragment.UCropResult> (native_result, JniHandleOwnership.DoNotTransfer);
 			__this.OnCropFinish (result);
 		}
-#pragma warning restore 0169
 
 		public unsafe void OnCropFinish (UCropFragment.UCropResult result)
 		{
