@@ -12,7 +12,7 @@ using Xunit;
 
 namespace UCropNative.Tests
 {
-	public class UCropTests {
+	public class UCropTests : IDisposable {
 		// A C# implementation of every callback: each call is queued as its method's name and arguments.
 		class Callbacks : Java.Lang.Object, IBitmapLoadCallback, IBitmapCropCallback, ICropBoundsChangeListener, IOverlayViewChangeListener, IUCropFragmentCallback {
 			readonly BlockingCollection<object[]> calls = new BlockingCollection<object[]> ();
@@ -31,6 +31,8 @@ namespace UCropNative.Tests
 		}
 
 		readonly string folder = Directory.CreateTempSubdirectory ().FullName;
+
+		public void Dispose () => Directory.Delete (folder, true);
 
 		// 200 by 100: red top left, lime top right, blue bottom left, white bottom right; a JPEG gets an EXIF orientation.
 		string Image (string name, SKEncodedImageFormat format, byte orientation = 1)
