@@ -9,7 +9,7 @@ using Pellavex.UCropLib.Tasks;
 
 var callback = new Callback ();
 string input = Path.GetFullPath (args [0]), output = Path.GetFullPath (args [1]);
-new BitmapLoadTask (new Android.Content.Context (), Android.Net.Uri.Parse ("file://" + input), Android.Net.Uri.Parse ("file://" + output), 1000, 1000, callback).Execute ();
+new BitmapLoadTask (Android.App.Application.Context, Android.Net.Uri.Parse ("file://" + input), Android.Net.Uri.Parse ("file://" + output), 1000, 1000, callback).Execute ();
 callback.Done.Wait ();
 callback.Done.Reset ();
 float w = callback.Bitmap.Width, h = callback.Bitmap.Height;

@@ -82,7 +82,14 @@ namespace Android.OS
 
 namespace Android.Content
 {
-	public class Context : Java.Lang.Object {
+	public abstract class Context : Java.Lang.Object {
+	}
+}
+
+namespace Android.App
+{
+	public class Application : global::Android.Content.Context {
+		public static global::Android.Content.Context Context { get; } = new Application ();
 	}
 }
 

@@ -50,7 +50,7 @@ namespace UCropNative.Tests
 
 		static object[] Load (Callbacks callbacks, string path, int maxSize)
 		{
-			new BitmapLoadTask (new Android.Content.Context (), Android.Net.Uri.Parse ("file://" + path), Android.Net.Uri.Parse ("file:///out.png"), maxSize, maxSize, callbacks).Execute ();
+			new BitmapLoadTask (Android.App.Application.Context, Android.Net.Uri.Parse ("file://" + path), Android.Net.Uri.Parse ("file:///out.png"), maxSize, maxSize, callbacks).Execute ();
 			return callbacks.Next ();
 		}
 
