@@ -39,7 +39,7 @@ class Callback : Java.Lang.Object, IBitmapLoadCallback, IBitmapCropCallback {
 
 	public void OnFailure (Java.Lang.Exception bitmapWorkerException) => Fail (bitmapWorkerException);
 
-	public void OnCropFailure (Java.Lang.Throwable newName) => Fail (newName);
+	public void OnCropFailure (Java.Lang.Throwable bitmapCropException) => Fail (bitmapCropException);
 
 	static void Fail (Java.Lang.Throwable failure)
 	{

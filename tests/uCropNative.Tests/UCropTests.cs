@@ -23,7 +23,7 @@ namespace UCropNative.Tests
 			public void OnBitmapLoaded (Bitmap bitmap, ExifInfo exifInfo, string imageInputPath, string imageOutputPath) => Got ("OnBitmapLoaded", bitmap, exifInfo, imageInputPath, imageOutputPath);
 			public void OnFailure (Java.Lang.Exception bitmapWorkerException) => Got ("OnFailure", bitmapWorkerException.Message);
 			public void OnBitmapCropped (Android.Net.Uri resultUri, int offsetX, int offsetY, int imageWidth, int imageHeight) => Got ("OnBitmapCropped", resultUri.Path, offsetX, offsetY, imageWidth, imageHeight);
-			public void OnCropFailure (Java.Lang.Throwable newName) => Got ("OnCropFailure", newName.Message);
+			public void OnCropFailure (Java.Lang.Throwable bitmapCropException) => Got ("OnCropFailure", bitmapCropException.Message);
 			public void OnCropAspectRatioChanged (float cropRatio) => Got ("OnCropAspectRatioChanged", cropRatio);
 			public void OnCropRectUpdated (RectF cropRect) => Got ("OnCropRectUpdated", cropRect);
 			public void LoadingProgress (bool showLoader) => Got ("LoadingProgress", showLoader);

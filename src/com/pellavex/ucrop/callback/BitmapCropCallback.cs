@@ -13,7 +13,7 @@ namespace Pellavex.UCropLib.Callback
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.pellavex.ucrop.callback']/interface[@name='BitmapCropCallback']/method[@name='onCropFailure' and count(parameter)=1 and parameter[1][@type='java.lang.Throwable']]"
 		[Register ("onCropFailure", "(Ljava/lang/Throwable;)V", "GetOnCropFailure_Ljava_lang_Throwable_Handler:Pellavex.UCropLib.Callback.IBitmapCropCallbackInvoker, uCropNative")]
-		void OnCropFailure (global::Java.Lang.Throwable newName);
+		void OnCropFailure (global::Java.Lang.Throwable bitmapCropException);
 	}
 
 	[global::Android.Runtime.Register ("com/pellavex/ucrop/callback/BitmapCropCallback", DoNotGenerateAcw=true)]
@@ -58,17 +58,17 @@ namespace Pellavex.UCropLib.Callback
 			return cb_onCropFailure_Ljava_lang_Throwable_;
 		}
 
-		static void n_OnCropFailure_Ljava_lang_Throwable_ (IntPtr jnienv, IntPtr native__this, IntPtr native_newName)
+		static void n_OnCropFailure_Ljava_lang_Throwable_ (IntPtr jnienv, IntPtr native__this, IntPtr native_bitmapCropException)
 		{
 			global::Pellavex.UCropLib.Callback.IBitmapCropCallback __this = global::Java.Lang.Object.GetObject<global::Pellavex.UCropLib.Callback.IBitmapCropCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::Java.Lang.Throwable newName = global::Java.Lang.Object.GetObject<global::Java.Lang.Throwable> (native_newName, JniHandleOwnership.DoNotTransfer);
-			__this.OnCropFailure (newName);
+			global::Java.Lang.Throwable bitmapCropException = global::Java.Lang.Object.GetObject<global::Java.Lang.Throwable> (native_bitmapCropException, JniHandleOwnership.DoNotTransfer);
+			__this.OnCropFailure (bitmapCropException);
 		}
 
-		public unsafe void OnCropFailure (global::Java.Lang.Throwable newName)
+		public unsafe void OnCropFailure (global::Java.Lang.Throwable bitmapCropException)
 		{
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-			__args [0] = new JniArgumentValue ((newName == null) ? IntPtr.Zero : ((global::Java.Lang.Object) newName).Handle);
+			__args [0] = new JniArgumentValue ((bitmapCropException == null) ? IntPtr.Zero : ((global::Java.Lang.Object) bitmapCropException).Handle);
 			_members.InstanceMethods.InvokeAbstractVoidMethod ("onCropFailure.(Ljava/lang/Throwable;)V", this, __args);
 		}
 	}
