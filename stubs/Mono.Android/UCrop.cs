@@ -6,6 +6,7 @@ using Android.Graphics;
 using Android.Runtime;
 using com.pellavex.ucrop.model;
 using SkiaSharp;
+using static SkiaSharp.SKEncodedOrigin;
 
 namespace com.pellavex.ucrop.model
 {
@@ -34,9 +35,9 @@ namespace com.pellavex.ucrop.task
 				sampleSize *= 2;
 			using var decoded = SKBitmap.Decode (codec);
 			using var sampled = decoded.Resize (new SKImageInfo (codec.Info.Width / sampleSize, codec.Info.Height / sampleSize), new SKSamplingOptions (SKFilterMode.Linear));
-			int orientation = (int) codec.EncodedOrigin;
-			int degrees = orientation switch { 3 or 4 => 180, 5 or 6 => 90, 7 or 8 => 270, _ => 0 };
-			var exifInfo = new ExifInfo (orientation, degrees, orientation is 2 or 4 or 5 or 7 ? -1 : 1);
+			var origin = codec.EncodedOrigin;
+			int degrees = origin switch { BottomRight or BottomLeft => 180, LeftTop or RightTop => 90, RightBottom or LeftBottom => 270, _ => 0 };
+			var exifInfo = new ExifInfo ((int) origin, degrees, origin is TopRight or BottomLeft or LeftTop or RightBottom ? -1 : 1);
 			var matrix = BitmapCropTask.Transform (sampled, degrees, exifInfo.exifTranslation, 0, 1, out var size);
 			return new BitmapWorkerResult (new Bitmap (BitmapCropTask.Draw (sampled, matrix, size.Width, size.Height)), exifInfo);
 		}

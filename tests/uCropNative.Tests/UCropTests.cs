@@ -35,14 +35,14 @@ namespace UCropNative.Tests
 		public void Dispose () => Directory.Delete (folder, true);
 
 		// 200 by 100: red top left, lime top right, blue bottom left, white bottom right; a JPEG gets an EXIF orientation.
-		string Image (string name, SKEncodedImageFormat format, byte orientation = 1)
+		string Image (string name, SKEncodedImageFormat format, SKEncodedOrigin orientation = SKEncodedOrigin.TopLeft)
 		{
 			using var bitmap = new SKBitmap (200, 100);
 			bitmap.Erase (SKColors.White);
 			bitmap.Erase (SKColors.Red, new SKRectI (0, 0, 100, 50));
 			bitmap.Erase (SKColors.Lime, new SKRectI (100, 0, 200, 50));
 			bitmap.Erase (SKColors.Blue, new SKRectI (0, 50, 100, 100));
-			byte[] encoded = bitmap.Encode (format, 100).ToArray (), exif = { 0xFF, 0xE1, 0, 34, 0x45, 0x78, 0x69, 0x66, 0, 0, 0x4D, 0x4D, 0, 42, 0, 0, 0, 8, 0, 1, 1, 0x12, 0, 3, 0, 0, 0, 1, 0, orientation, 0, 0, 0, 0, 0, 0 };
+			byte[] encoded = bitmap.Encode (format, 100).ToArray (), exif = { 0xFF, 0xE1, 0, 34, 0x45, 0x78, 0x69, 0x66, 0, 0, 0x4D, 0x4D, 0, 42, 0, 0, 0, 8, 0, 1, 1, 0x12, 0, 3, 0, 0, 0, 1, 0, (byte) orientation, 0, 0, 0, 0, 0, 0 };
 			string path = Path.Combine (folder, name);
 			File.WriteAllBytes (path, format == SKEncodedImageFormat.Jpeg ? [.. encoded [..2], .. exif, .. encoded [2..]] : encoded);
 			return path;
@@ -100,7 +100,7 @@ namespace UCropNative.Tests
 		public void AppliesTheExifOrientationOnLoadAndCrop ()
 		{
 			var callbacks = new Callbacks ();
-			string input = Image ("in.jpg", SKEncodedImageFormat.Jpeg, 6), output = Path.Combine (folder, "out.png");
+			string input = Image ("in.jpg", SKEncodedImageFormat.Jpeg, SKEncodedOrigin.RightTop), output = Path.Combine (folder, "out.png");
 			var loaded = Load (callbacks, input, 1000);
 			Assert.Equal ((100, 200), (((Bitmap) loaded [1]).Width, ((Bitmap) loaded [1]).Height));
 			Assert.Equal (new object [] { "OnBitmapCropped", output, 0, 0, 100, 200 }, Crop (callbacks, loaded, new RectF (0, 0, 100, 200), new RectF (0, 0, 100, 200), 0, output));
